@@ -1,0 +1,52 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TimeManager : MonoBehaviour
+{
+    public Text timeText;
+    public GameObject gameover;
+    public GameObject player;
+    public GameObject arrow;
+    public GameObject levelCleared;
+    public GameObject replayButton;
+
+
+    public double timer = 15.0;
+
+    public double value;
+    int z = 0;
+    // Start is called before the first frame update
+    void Start()
+    {
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // After game over z is 1 and value 0, so the countdown freezes.
+        if (z == 0)
+            value = Time.deltaTime;
+        timer -= value;
+
+        // Rounds every frame to two decimals, e.g. 14.987 becomes 14.99.
+        timer = System.Math.Round(timer, 2);
+        timeText.text = "Timer : " + timer;
+
+        // Game over only while the level-cleared arrow is hidden.
+        if (timer < 0)
+            if (arrow.activeInHierarchy == false)
+            {
+                timeText.text = "Timer : 0";
+
+                z = 1;
+                value = 0;
+
+                player.SetActive(false);
+                gameover.SetActive(true);
+                arrow.SetActive(false);
+                levelCleared.SetActive(false);
+                replayButton.SetActive(true);
+            }
+
+    }
+}
