@@ -31,6 +31,7 @@ public class AdMobManager : MonoBehaviour
     public void requestRegularAd() {
         InterstitialAd interstitial = new InterstitialAd(regularID);
         AdRequest adRequest = new AdRequest.Builder().Build();
+        interstitial.OnAdLoaded += (sender, args) => interstitial.Show();
         interstitial.LoadAd(adRequest);
 
     }

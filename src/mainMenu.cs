@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine.Advertisements;
 
@@ -8,6 +9,7 @@ public class mainMenu : MonoBehaviour
     public GameObject vibrationBox;
     public void pressedPlay()
     {
+        SceneManager.LoadScene("Game");
     }
 
     public void pressedQuit()
@@ -20,12 +22,16 @@ public class mainMenu : MonoBehaviour
     {
         if(musicBox.GetComponent<Toggle>().isOn == true)
         {
-          
+            AudioListener.volume = 1;
+        }
+        else
+        {
+            AudioListener.volume = 0;
         }
     }
 
     public void vibration()
     {
-        
+        PlayerPrefs.SetInt("Vibration", vibrationBox.GetComponent<Toggle>().isOn ? 1 : 0);
     }
 }
