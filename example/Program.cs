@@ -25,8 +25,12 @@ while (!Application.quitRequested && (line = Console.ReadLine()) != null)
             Input.PressKey(Enum.Parse<KeyCode>(words[1]));
             break;
         case "click":
-            MonoBehaviour target = GameObject.Find(words[1]).GetComponents<MonoBehaviour>().First(b => b.GetType().GetMethod(words[2]) != null);
-            target.GetType().GetMethod(words[2]).Invoke(target, words.Skip(3).Select(w => (object)int.Parse(w)).ToArray());
+            try
+            {
+                MonoBehaviour target = GameObject.Find(words[1]).GetComponents<MonoBehaviour>().First(b => b.GetType().GetMethod(words[2]) != null);
+                target.GetType().GetMethod(words[2]).Invoke(target, words.Skip(3).Select(w => (object)int.Parse(w)).ToArray());
+            }
+            catch (Exception e) { Console.WriteLine((e.InnerException ?? e).Message); } // logged, as the engine does
             break;
         case "toggle":
             GameObject.Find(words[1]).GetComponent<Toggle>().isOn ^= true;

@@ -9,7 +9,7 @@ public static class Scenes
 
     public static void Menu()
     {
-        Place("Main Camera").AddComponent<Camera>().transform.position = new Vector3(0, 0, -10);
+        Place("Main Camera").AddComponent<Camera>();
         GameObject menu = Place("Menu");
         mainMenu main = menu.AddComponent<mainMenu>();
         main.musicBox = Place("Music").AddComponent<Toggle>().gameObject;
@@ -26,7 +26,7 @@ public static class Scenes
 
     public static void Game()
     {
-        Place("Main Camera").AddComponent<Camera>().transform.position = new Vector3(0, 0, -10);
+        Place("Main Camera").AddComponent<Camera>();
         GameObject player = Sprite("Player", 0, -3);
         player.AddComponent<Rigidbody2D>();
         player.AddComponent<Collider2D>().isTrigger = true;
