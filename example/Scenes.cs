@@ -52,7 +52,6 @@ public static class Scenes
         spawner.balls.AddComponent<BouncingBall>();
         spawner.checkBalls = Place("Balls");
         spawner.pm = pm;
-        spawner.gameOverImage = pm.gameOver;
         spawner.go321 = Label("321", "3 2 1").gameObject;
         spawner.arrow = Label("Arrow", "->").gameObject;
         spawner.levelClearedImage = Label("LevelCleared", "LEVEL CLEARED").gameObject;
