@@ -38,10 +38,15 @@ public class AdMobManager : MonoBehaviour
     //banner ad
     public void requestBannerAd() {
         // Anchored at the screen bottom in the standard banner size.
-        BannerView bannerview = new BannerView(bannerID,AdSize.Banner,AdPosition.Bottom);
+        bannerview = new BannerView(bannerID,AdSize.Banner,AdPosition.Bottom);
         AdRequest adRequest = new AdRequest.Builder().Build();
         bannerview.LoadAd(adRequest);
 
+    }
+
+    public void OnDestroy()
+    {
+        bannerview.Destroy();
     }
 
 }

@@ -15,8 +15,8 @@ public class BouncingBall : MonoBehaviour
         // Redraws until the direction is non-zero, so the ball never starts still.
         while (x == 0 && y == 0)
         {
-            x = Random.Range(-1, 1);
-            y = Random.Range(-1, 1);
+            x = Random.Range(-1, 2);
+            y = Random.Range(-1, 2);
         }
 
         Rigidbody2D rb = GetComponent<Rigidbody2D>();

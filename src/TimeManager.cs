@@ -28,9 +28,8 @@ public class TimeManager : MonoBehaviour
             value = Time.deltaTime;
         timer -= value;
 
-        // Rounds every frame to two decimals, e.g. 14.987 becomes 14.99.
-        timer = System.Math.Round(timer, 2);
-        timeText.text = "Timer : " + timer;
+        // Shown rounded to two decimals, e.g. 14.987 as 14.99.
+        timeText.text = "Timer : " + System.Math.Round(timer, 2);
 
         // Game over only while the level-cleared arrow is hidden.
         if (timer < 0)

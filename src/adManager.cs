@@ -20,10 +20,11 @@ public class adManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Checked every frame, so an ad plays as soon as one becomes ready.
+        // Checked every frame until the first ready ad plays.
         if (Advertisement.IsReady())
         {
             Advertisement.Show();
+            enabled = false;
             Debug.Log("Played");
         }
         else

@@ -1,26 +1,21 @@
-// Stand-in for UnityEngine.Advertisements (Unity Ads): initialises at once, has one ad ready until it is shown.
+// Stand-in for UnityEngine.Advertisements (Unity Ads): initialises at once, then always has an ad ready.
 using System;
 
 namespace UnityEngine.Advertisements
 {
     public static class Advertisement
     {
-        static bool ready;
         public static bool isInitialized { get; private set; }
         public static bool isSupported => true;
 
         public static void Initialize(string gameId, bool testMode)
         {
-            isInitialized = ready = true;
+            isInitialized = true;
             Console.WriteLine("[ads] initialized " + gameId + (testMode ? " in test mode" : ""));
         }
 
-        public static bool IsReady() => ready;
+        public static bool IsReady() => isInitialized;
 
-        public static void Show()
-        {
-            ready = false;
-            Console.WriteLine("[ads] shown");
-        }
+        public static void Show() => Console.WriteLine("[ads] shown");
     }
 }

@@ -114,8 +114,10 @@ public class GameTests
         Open("Game");
         for (int level = 2; level < 10; level++) Get<DisturbanceInstantiate>("Spawner").tapToContinue();
         Run(1);
-        foreach (Vector2 velocity in Balls().Select(ball => ball.GetComponent<Rigidbody2D>().velocity))
+        var velocities = Balls().Select(ball => ball.GetComponent<Rigidbody2D>().velocity).ToArray();
+        foreach (Vector2 velocity in velocities)
             Assert.Contains(System.Math.Abs(velocity.x) + System.Math.Abs(velocity.y), new[] { 3f, 4f, 6f, 8f });
+        Assert.Contains(velocities, velocity => velocity.x > 0 || velocity.y > 0);
     }
 
     [Fact]
@@ -123,6 +125,8 @@ public class GameTests
     {
         Open("Game");
         Assert.Equal("Timer : 14.98", Get<Text>("Timer").text);
+        Run(59);
+        Assert.Equal("Timer : 14", Get<Text>("Timer").text);
         Get<TimeManager>("Clock").timer = 0.01;
         Run(2);
         Assert.True(Find("Player") == null && Find("GameOver") != null && Find("Replay") != null);
@@ -234,6 +238,7 @@ public class GameTests
     public void UnityAdsInitialisesInTestModeAndShowsTheReadyAd()
     {
         Open("Menu");
-        Assert.Contains("test mode\nUnity Ads initialized: True\nUnity Ads is supported: True\n[ads] shown\nPlayed", Printed);
+        Run(1);
+        Assert.EndsWith("test mode\nUnity Ads initialized: True\nUnity Ads is supported: True\n[ads] shown\nPlayed\n", Printed);
     }
 }
