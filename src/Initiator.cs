@@ -35,7 +35,7 @@ public class Initiator : MonoBehaviour
             if (Input.GetMouseButtonDown(0))
             {
                 // Record start position      
-                pointA =(Vector2) Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Camera.main.transform.position.z));
+                pointA = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Camera.main.transform.position.z));
                 innerCircle.transform.position = pointA;
                 outerCircle.transform.position = pointA;
                 innerCircle.GetComponent<SpriteRenderer>().enabled = true;
@@ -46,7 +46,7 @@ public class Initiator : MonoBehaviour
             {
 
                 touchStart = true;
-                pointB = (Vector2)Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Camera.main.transform.position.z));
+                pointB = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Camera.main.transform.position.z));
             }
             else
             {
@@ -64,8 +64,7 @@ public class Initiator : MonoBehaviour
         {
             // Drag offset from the anchor, clamped to length 1: a drag of (3, 4) becomes (0.6,
             // 0.8).
-            Vector2 v2 = pointB - pointA;
-            direction = Vector2.ClampMagnitude(v2, 1.0f);
+            direction = Vector2.ClampMagnitude(pointB - pointA, 1.0f);
             moveCharacter(direction);
 
             // The inner knob stays within one unit of the anchor.
