@@ -14,7 +14,7 @@ public class DisturbanceInstantiate : MonoBehaviour
     public BouncingBall bbs;
     public PlayerMovement pm;
     public TimeManager tm;
-    private GameObject children;
+    private GameObject ball;
     public float timer;
     int flag;
     int level = 1;
@@ -64,9 +64,9 @@ public class DisturbanceInstantiate : MonoBehaviour
         // Tops up the container until it holds exactly n child balls.
         while (checkBalls.transform.childCount != n)
         {
-            Vector2 rand = new Vector2(Random.Range(-7.5f, 7.5f), Random.Range(4, -4));
-            children = Instantiate(balls, rand, Quaternion.identity);
-            children.transform.parent = checkBalls.transform;
+            Vector2 spawnPoint = new Vector2(Random.Range(-7.5f, 7.5f), Random.Range(4, -4));
+            ball = Instantiate(balls, spawnPoint, Quaternion.identity);
+            ball.transform.parent = checkBalls.transform;
         }
         // Sets the catch count PlayerMovement decrements.
         pm.remainingBalls = n;
