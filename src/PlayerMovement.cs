@@ -12,7 +12,7 @@ public class PlayerMovement : MonoBehaviour
     public float speed = 2.0f;
     public float spawnSpeed = 0.1f;
     
-    private Color meroon = new Color(0.8705f, 0.6941f, 0.6941f, 1);
+    private Color redTint = new Color(0.8705f, 0.6941f, 0.6941f, 1);
     public Vector2 direction;
     private float horizontal;
     private float vertical;
@@ -49,14 +49,14 @@ public class PlayerMovement : MonoBehaviour
             {
                 // With only z rotation, forward points along z, so the echo keeps the player's
                 // x-y.
-                GameObject echoo = Instantiate(echo, transform.position + transform.forward, Quaternion.identity);
-                Destroy(echoo, 1.5f);
+                GameObject clone = Instantiate(echo, transform.position + transform.forward, Quaternion.identity);
+                Destroy(clone, 1.5f);
                 timer = spawnSpeed;
-                Vector3 dir = initializer.transform.position - echoo.transform.position;
+                Vector3 dir = initializer.transform.position - clone.transform.position;
                 dir.Normalize();
                 float angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
                 // Minus 90 because the sprite faces +y, while Atan2 measures from +x.
-                echoo.transform.rotation = Quaternion.Euler(0, 0, angle - 90);
+                clone.transform.rotation = Quaternion.Euler(0, 0, angle - 90);
             }
             timer -= Time.deltaTime;
 
@@ -87,7 +87,7 @@ public class PlayerMovement : MonoBehaviour
         if (collision.tag.Equals("Enemy"))
         {
             // Tint now; faceRedLight restores white after 0.25 s.
-            render.material.color = meroon;
+            render.material.color = redTint;
             StartCoroutine(faceRedLight());
 
             Destroy(collision.gameObject);
