@@ -14,7 +14,7 @@ public class TimeManager : MonoBehaviour
     public double timer = 15.0;
 
     public double value;
-    int z = 0;
+    int ended = 0;
     // Start is called before the first frame update
     void Start()
     {
@@ -23,8 +23,8 @@ public class TimeManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // After game over z is 1 and value 0, so the countdown freezes.
-        if (z == 0)
+        // After game over ended is 1 and value 0, so the countdown freezes.
+        if (ended == 0)
             value = Time.deltaTime;
         timer -= value;
 
@@ -37,7 +37,7 @@ public class TimeManager : MonoBehaviour
             {
                 timeText.text = "Timer : 0";
 
-                z = 1;
+                ended = 1;
                 value = 0;
 
                 player.SetActive(false);
