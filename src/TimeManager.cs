@@ -23,7 +23,7 @@ public class TimeManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // After game over ended is 1 and value 0, so the countdown freezes.
+        // After game over, ended is 1 and value 0, so the countdown freezes.
         if (ended == 0)
             value = Time.deltaTime;
         timer -= value;
